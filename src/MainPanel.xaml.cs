@@ -18,7 +18,7 @@ namespace Alnonex.Plugins.FundFlow
             if (_isFirstLoad)
             {
                 _isFirstLoad = false;
-
+                ucFundFlowView.vm.LoadedCommand.Execute(null);
             }
         }
 
@@ -29,7 +29,7 @@ namespace Alnonex.Plugins.FundFlow
 
         private void LayoutDocument_Closed(object sender, EventArgs e)
         {
-
+            ucFundFlowView.vm.AbortWork();
         }
     }
 }

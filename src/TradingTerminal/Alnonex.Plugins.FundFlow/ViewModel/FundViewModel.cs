@@ -348,6 +348,8 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
         /// </summary>
         public void AbortWork()
         {
+            if (_wokerQuery.IsBusy)
+                _wokerQuery.CancelAsync();
         }
         /// <summary>
         /// 加载数据线程实例化
@@ -504,7 +506,7 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
                 bath_1++;
                 temp = items;
 
-            } while ((temp != null) && (temp.Count > 0));
+            } while ((temp != null) && (temp.Count > 0) && !_wokerQuery.CancellationPending);
 
             DataQuery(dataAll);
         }
