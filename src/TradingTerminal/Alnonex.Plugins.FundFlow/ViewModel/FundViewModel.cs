@@ -481,10 +481,10 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
 
             //获取界面上的初始值
             List<string> listQueryParams = _fundView.GetParams();
-            string operatorNo = listQueryParams[0];
-            string beginDate = listQueryParams[1];
-            string endDate = listQueryParams[2];
-            string clientID = listQueryParams[3];
+            string beginDate = listQueryParams[0];
+            string endDate = listQueryParams[1];
+            string stockCode = listQueryParams[2];
+            string queryCode = listQueryParams[3];
             _listDataAll.Clear();
 
             List<MInvestUnit> filterInvestUnitList = GetParamInvestUnit();
@@ -496,7 +496,7 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
             int position = 0;
             do
             {
-                List<StpMFundFlowModel> items = CommonService.GetFundFlowByPage(operatorNo, beginDate, endDate, "10000", position.ToString(), filterInvestUnitList, clientID);
+                List<StpMFundFlowModel> items = CommonService.GetFundFlowByPage(beginDate, endDate, stockCode, "10000", position.ToString(), filterInvestUnitList, queryCode);
 
                 if ((items != null) && (items.Count > 0))
                 {
@@ -621,7 +621,7 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
             {
                 foreach (var data in listFund)
                 {
-                    if (listFundId.Contains(data.FundId))
+                    if (listAssetId.Contains(data.AssetId))
                         listAsset.Add(data);
                 }
             }
