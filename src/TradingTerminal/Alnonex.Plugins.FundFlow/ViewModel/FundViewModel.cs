@@ -413,6 +413,7 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
             if (!_wokerQuery.IsBusy)
             {
                 _listDataAll.Clear();
+                CurrentPageIndex = 1;
                 _wokerQuery.RunWorkerAsync();
             }
         }
