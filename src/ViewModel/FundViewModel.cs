@@ -397,9 +397,9 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
             {
                 UpdateEntrustLoader();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                LoggerHelper.DefaultLogger.Error("资金流水查询失败", exception1);
+                LoggerHelper.DefaultLogger.Error("资金流水查询失败", exception);
             }
             _wokerQuery.ReportProgress(3, "查询完毕");
 
@@ -492,8 +492,7 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
 
             List<StpMFundFlowModel> dataAll = new List<StpMFundFlowModel>();
             List<StpMFundFlowModel> temp = new List<StpMFundFlowModel>();
-            
-            int bath_1 = 1;
+
             int position = 0;
             do
             {
@@ -504,7 +503,6 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
                     dataAll.AddRange(items);
                     position += items.Count;
                 }
-                bath_1++;
                 temp = items;
 
             } while ((temp != null) && (temp.Count > 0) && !_wokerQuery.CancellationPending);
@@ -525,12 +523,12 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
             {
                 foreach (var q in SelectedAssets)
                 {
-                    foreach (MInvestUnit MInvestUnit in AllInvestUnitList)
+                    foreach (MInvestUnit investUnit in AllInvestUnitList)
                     {
-                        if (MInvestUnit.AssetId == q.AssetId)
+                        if (investUnit.AssetId == q.AssetId)
                         {
-                            if (!filterInvestUnitList.Any(x => x.InvestunitId == MInvestUnit.InvestunitId))
-                                filterInvestUnitList.Add(MInvestUnit);
+                            if (!filterInvestUnitList.Any(x => x.InvestunitId == investUnit.InvestunitId))
+                                filterInvestUnitList.Add(investUnit);
                         }
 
                     }
@@ -705,9 +703,9 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
         public void UpdateData()
         {
             _listFundData.Clear();
-            var takeNum = PageSize * (CurrentPageIndex - 1);
-            var skipNum = PageSize;
-            _listFundData = _listFundDataAllTmp.Skip(takeNum).Take(skipNum).ToList();
+            var skipNum = PageSize * (CurrentPageIndex - 1);
+            var takeNum = PageSize;
+            _listFundData = _listFundDataAllTmp.Skip(skipNum).Take(takeNum).ToList();
 
             FundDataList.Clear();
             if (_listFundData != null && _listFundData.Count != 0)
@@ -822,8 +820,7 @@ namespace Alnonex.Plugins.FundFlow.ViewModel
                 dataTable.Rows.Add(dataRow);
             }
 
-            string str = "";
-            Dictionary.ExcelStatus excelStatus = ImportAndExportedUtil.DataTableToExcelWithCsv(dataTable, str, true);
+            Dictionary.ExcelStatus excelStatus = ImportAndExportedUtil.DataTableToExcelWithCsv(dataTable, "", true);
             if (excelStatus.Equals(Dictionary.ExcelStatus.DefaultExportFailed))
             {
                 MessageLightDialog.ShowTip("操作无法完成，文件可能正被打开，请检查后再试！");
