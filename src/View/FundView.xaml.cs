@@ -37,23 +37,21 @@ namespace Alnonex.Plugins.FundFlow.View
             Pagination.PageSizeCollection = new uint[] { 100, 500, 1000, 1500 };
             Pagination.PageSize = Pagination.PageSizeCollection.FirstOrDefault();
 
-            dateTime1 = new DateTime();
-            dateTime1 = GetServiceTime();
-            dateTime2 = new DateTime(dateTime1.Year, dateTime1.Month, dateTime1.Day);
-            DateBegin.Value = dateTime1;
-            DateBegin.MaxValue = dateTime1;
-            DateEnd.Value = dateTime2;
-            DateEnd.MaxValue = dateTime2;
+            _serviceTime = GetServiceTime();
+            _serviceDate = new DateTime(_serviceTime.Year, _serviceTime.Month, _serviceTime.Day);
+            DateBegin.Value = _serviceTime;
+            DateBegin.MaxValue = _serviceTime;
+            DateEnd.Value = _serviceDate;
+            DateEnd.MaxValue = _serviceDate;
 
         }
         private int _itradeDate;
-        private DateTime dateTime1;
-        private DateTime dateTime2;
+        private DateTime _serviceTime;
+        private DateTime _serviceDate;
         public DateTime GetServiceTime()
         {
             DateTime result = DateTime.Now;
-            MSystemInfo info = new MSystemInfo();
-            info = CommonService.GetSystemInfo();
+            MSystemInfo info = CommonService.GetSystemInfo();
             if (info == null)
             {
                 return result;
@@ -66,39 +64,36 @@ namespace Alnonex.Plugins.FundFlow.View
         {
             if (_itradeDate == 0)
                 return;
-            DateTime dt1 = Convert.ToDateTime(DateBegin.Value);
-            int date1 = Convert.ToInt32(dt1.ToString("yyyyMMdd"));
-            DateTime dt2 = Convert.ToDateTime(DateEnd.Value);
-            int date2 = Convert.ToInt32(dt2.ToString("yyyyMMdd"));
-            if (date1 > _itradeDate)
+            DateTime beginTime = Convert.ToDateTime(DateBegin.Value);
+            int beginDate = Convert.ToInt32(beginTime.ToString("yyyyMMdd"));
+            DateTime endTime = Convert.ToDateTime(DateEnd.Value);
+            int endDate = Convert.ToInt32(endTime.ToString("yyyyMMdd"));
+            if (beginDate > _itradeDate)
             {
-                DateTime dt3 = new DateTime(_itradeDate / 10000, (_itradeDate % 10000) / 100, _itradeDate % 100);
-                DateTime dt4 = new DateTime(_itradeDate / 10000, (_itradeDate % 10000) / 100, _itradeDate % 100);
-                DateBegin.Value = dt4;
-                DateEnd.Value = dt3;
+                DateTime tradeDate = new DateTime(_itradeDate / 10000, (_itradeDate % 10000) / 100, _itradeDate % 100);
+                DateBegin.Value = tradeDate;
+                DateEnd.Value = tradeDate;
             }
-            else if (date1 == _itradeDate)
+            else if (beginDate == _itradeDate)
             {
-                DateTime dt5 = new DateTime(dt1.Year, (dt1.Month), dt1.Day);
-                DateEnd.Value = dt5;
+                DateEnd.Value = new DateTime(beginTime.Year, beginTime.Month, beginTime.Day);
             }
-            else if (dt1.AddMonths(1) >= dt2)
+            else if (beginTime.AddMonths(1) >= endTime)
             {
-                if (date2 == _itradeDate)
+                if (endDate == _itradeDate)
                 {
-                    DateEnd.Value = dt2.AddDays(-1);
+                    DateEnd.Value = endTime.AddDays(-1);
                 }
             }
             else
             {
-                DateEnd.Value = dt1.AddMonths(1);
+                DateEnd.Value = beginTime.AddMonths(1);
             }
-            dt1 = Convert.ToDateTime(DateBegin.Value);
-            dt2 = Convert.ToDateTime(DateEnd.Value);
-            if (dt1 >= dt2)
+            beginTime = Convert.ToDateTime(DateBegin.Value);
+            endTime = Convert.ToDateTime(DateEnd.Value);
+            if (beginTime >= endTime)
             {
-                DateTime dt6 = new DateTime(dt1.Year, (dt1.Month), dt1.Day);
-                DateEnd.Value = dt6;
+                DateEnd.Value = new DateTime(beginTime.Year, beginTime.Month, beginTime.Day);
             }
         }
 
@@ -106,25 +101,23 @@ namespace Alnonex.Plugins.FundFlow.View
         {
             if (_itradeDate == 0)
                 return;
-            DateTime dt1 = Convert.ToDateTime(DateBegin.Value);
-            int date1 = Convert.ToInt32(dt1.ToString("yyyyMMdd"));
-            DateTime dt2 = Convert.ToDateTime(DateEnd.Value);
-            int date2 = Convert.ToInt32(dt2.ToString("yyyyMMdd"));
-            if (date2 == _itradeDate)
+            DateTime beginTime = Convert.ToDateTime(DateBegin.Value);
+            int beginDate = Convert.ToInt32(beginTime.ToString("yyyyMMdd"));
+            DateTime endTime = Convert.ToDateTime(DateEnd.Value);
+            int endDate = Convert.ToInt32(endTime.ToString("yyyyMMdd"));
+            if (endDate == _itradeDate)
             {
-                DateTime dt5 = new DateTime(dt2.Year, (dt2.Month), dt2.Day);
-                DateBegin.Value = dt5;
+                DateBegin.Value = new DateTime(endTime.Year, endTime.Month, endTime.Day);
             }
-            else if (dt2.AddMonths(-1) > dt1)
+            else if (endTime.AddMonths(-1) > beginTime)
             {
-                DateBegin.Value = dt2.AddMonths(-1);
+                DateBegin.Value = endTime.AddMonths(-1);
             }
-            dt1 = Convert.ToDateTime(DateBegin.Value);
-            dt2 = Convert.ToDateTime(DateEnd.Value);
-            if (dt1 >= dt2)
+            beginTime = Convert.ToDateTime(DateBegin.Value);
+            endTime = Convert.ToDateTime(DateEnd.Value);
+            if (beginTime >= endTime)
             {
-                DateTime dt6 = new DateTime(dt2.Year, (dt2.Month), dt2.Day);
-                DateBegin.Value = dt6;
+                DateBegin.Value = new DateTime(endTime.Year, endTime.Month, endTime.Day);
             }
 
         }
@@ -152,25 +145,25 @@ namespace Alnonex.Plugins.FundFlow.View
             {
                 string beginDate = Convert.ToDateTime(DateBegin.SelectedDate).ToString("yyyyMMdd");
                 string endDate = Convert.ToDateTime(DateEnd.SelectedDate).ToString("yyyyMMdd");
-                string direction = "";
-                string code = "0";
+                string stockCode = "";
+                string queryCode = "0";
                 if (endDate == _tradeDate)
                 {
-                    code = "0";
+                    queryCode = "0";
                 }
                 else
                 {
-                    code = "1";
+                    queryCode = "1";
                 }
                 if (StockSprite.Text != null)
                 {
-                    direction = StockSprite.Text == "" ? "" : StockSprite.Text;
+                    stockCode = StockSprite.Text == "" ? "" : StockSprite.Text;
 
                 }
                 paramList.Add(beginDate);
                 paramList.Add(endDate);
-                paramList.Add(direction);
-                paramList.Add(code);
+                paramList.Add(stockCode);
+                paramList.Add(queryCode);
             }));
             return paramList;
         }
